@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public abstract class StateMachine : MonoBehaviour
+{
+    private State current;
+    void Update()
+    {
+        current?.Tick(UnityEngine.Time.deltaTime);
+      
+    }
+
+    public void SwitchState(State newState)
+    {
+        // The old state exits before the new one enters. A null state is allowed and simply stops
+        // ticking.
+        current?.Exit();
+        current = newState;
+        current?.Enter();
+    }
+}
