@@ -29,11 +29,10 @@ public class Weapon : MonoBehaviour
         Target target = other.GetComponent<Target>();
         if (target != null)
         {
-            // Compares neighbouring pairs, and the last pair that passes wins. For example, with
-            // distances 5, 2, 8 the pair (2, 8) passes, so index 1 is chosen.
-            for (int i = 0; i < WeaponTargetHandler.Targets.Count - 1; i++)
+            // Each target is compared with the closest so far, so the nearest to the weapon is kept.
+            for (int i = 0; i < WeaponTargetHandler.Targets.Count; i++)
             {
-                if (Vector3.Distance(WeaponTargetHandler.Targets[i].selfTransform.position, transform.position) < Vector3.Distance(WeaponTargetHandler.Targets[i + 1].selfTransform.position, transform.position))
+                if (closest == null || Vector3.Distance(WeaponTargetHandler.Targets[i].selfTransform.position, transform.position) < Vector3.Distance(closest.selfTransform.position, transform.position))
                 {
                     closest = WeaponTargetHandler.Targets[i];
 
