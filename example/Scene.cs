@@ -79,15 +79,23 @@ public class Scene
                 Input.held.Clear();
                 Input.held.UnionWith(words.Skip(1).Select(Enum.Parse<KeyCode>));
                 break;
-            default:
-                for (int frame = words.FirstOrDefault() == "wait" ? int.Parse(words[1]) : 1; frame > 0; frame--)
-                {
-                    Time.time += Time.deltaTime;
-                    Send("Update");
-                    weapon.transform.position = player.transform.position;
-                    Overlaps();
-                }
+            case "wait":
+                Frames(int.Parse(words[1]));
                 break;
+            default:
+                Frames(1);
+                break;
+        }
+    }
+
+    void Frames(int count)
+    {
+        for (; count > 0; count--)
+        {
+            Time.time += Time.deltaTime;
+            Send("Update");
+            weapon.transform.position = player.transform.position;
+            Overlaps();
         }
     }
 
