@@ -34,7 +34,7 @@ public class Scene
             script.GetType().GetProperty(name).SetValue(script, value);
 
         var camera = Add("Camera", 0, 0);
-        camera.transform.rotation = Quaternion.LookRotation(Vector3.right);
+        camera.transform.rotation = Quaternion.LookRotation(new Vector3(1, -1, 0)); // looking down at the player
         Camera.main = camera.AddComponent<Camera>();
         foreach (var (name, z) in new[] { ("Near", 1.5f), ("Mid", 6f), ("Far", 20f) })
         {

@@ -61,14 +61,14 @@ public class PlayerFreeLookState : PlayerBaseState
     //Movement based off of cameraPosition
     private Vector3 MovementValue()
     {
-        Vector3 cameraForward = stateMachine.CameraTransform.forward.normalized;
-        Vector3 cameraRight = stateMachine.CameraTransform.right.normalized;
+        Vector3 cameraForward = stateMachine.CameraTransform.forward;
+        Vector3 cameraRight = stateMachine.CameraTransform.right;
 
         // Removes the camera's pitch so tilting the view never pushes the player up or down.
         cameraForward.y = 0;
         cameraRight.y = 0;
 
-        return cameraForward * stateMachine.InputHandler.MovementVal.y + cameraRight * stateMachine.InputHandler.MovementVal.x;
+        return cameraForward.normalized * stateMachine.InputHandler.MovementVal.y + cameraRight.normalized * stateMachine.InputHandler.MovementVal.x;
     }
     //Player rotate
     private void PlayerFaceDirection(Vector3 mov, float deltaTime)
