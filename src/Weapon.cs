@@ -29,14 +29,11 @@ public class Weapon : MonoBehaviour
         Target target = other.GetComponent<Target>();
         if (target != null)
         {
-            // Each target is compared with the closest so far, so the nearest to the weapon is kept.
-            for (int i = 0; i < WeaponTargetHandler.Targets.Count; i++)
+            // A listed target in the trigger replaces a killed or farther closest.
+            if (WeaponTargetHandler.Targets.Contains(target) && (!WeaponTargetHandler.Targets.Contains(closest) || Vector3.Distance(target.selfTransform.position, transform.position) < Vector3.Distance(closest.selfTransform.position, transform.position)))
             {
-                if (closest == null || Vector3.Distance(WeaponTargetHandler.Targets[i].selfTransform.position, transform.position) < Vector3.Distance(closest.selfTransform.position, transform.position))
-                {
-                    closest = WeaponTargetHandler.Targets[i];
+                closest = target;
 
-                }
             }
 
         }

@@ -87,6 +87,10 @@ public class GameTests
         Assert.True(near == null && mid != null && far != null);
 
         Run("attack", "wait 30");
-        Assert.True(State == "FreeLookBlendTree" && mid != null && far != null);
+        Assert.True(State == "FreeLookBlendTree" && Handler.Targets.Count == 2);
+
+        mid.transform.position = far.transform.position = new Vector3(0, 0, 1);
+        Run("wait 1", "attack", "wait 30", "attack");
+        Assert.Empty(Handler.Targets);
     }
 }
