@@ -5,7 +5,7 @@ public abstract class StateMachine : MonoBehaviour
     private State current;
     void Update()
     {
-        current?.Tick(UnityEngine.Time.deltaTime);
+        current?.Tick(Time.deltaTime);
       
     }
 
