@@ -9,25 +9,25 @@ public class SimpleMovement : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        var movement = GetComponent<CharacterController>();
+        var controller = GetComponent<CharacterController>();
 
         if (Input.GetKey(KeyCode.A))
         {
             // Moves along world axes at 4 units per second. Two held keys give two moves per
             // frame, so a diagonal covers about 5.66 units per second.
-            movement.Move(Vector3.left * Time.deltaTime * 4);
+            controller.Move(Vector3.left * Time.deltaTime * 4);
         }
         if (Input.GetKey(KeyCode.D))
       {
-          movement.Move(Vector3.right * Time.deltaTime * 4);
+          controller.Move(Vector3.right * Time.deltaTime * 4);
       }
         if(Input.GetKey(KeyCode.W))
          {
-             movement.Move(Vector3.forward * Time.deltaTime * 4);
+             controller.Move(Vector3.forward * Time.deltaTime * 4);
          }
          if(Input.GetKey(KeyCode.S))
          {
-            movement.Move(Vector3.back * Time.deltaTime * 4);
+            controller.Move(Vector3.back * Time.deltaTime * 4);
          }
      
     }
