@@ -23,9 +23,9 @@ public class Sleeper : MonoBehaviour
        }
         if(startChase)
         {
-            var directionToPlayer = transform.position - player.transform.position;
+            var directionFromPlayer = transform.position - player.transform.position;
             // This works out to the player's own position.
-            var newPos = transform.position - directionToPlayer;
+            var newPos = transform.position - directionFromPlayer;
             enemy.SetDestination(newPos);
         }
     }
