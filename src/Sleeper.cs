@@ -25,8 +25,7 @@ public class Sleeper : MonoBehaviour
         {
             var directionFromPlayer = transform.position - player.transform.position;
             // This works out to the player's own position.
-            var newPos = transform.position - directionFromPlayer;
-            enemy.SetDestination(newPos);
+            enemy.SetDestination(transform.position - directionFromPlayer);
         }
     }
 }
